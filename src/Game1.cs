@@ -519,10 +519,9 @@ namespace XNAStuding
 
                         double deltaT = Globals.t.msec + Globals.t.sec * 1000 + Globals.t.min * 60000;
 
-                        // The angle is turned into degrees and then passed to Math.Sin, which
-                        // expects radians. The Y value is 992/t², so it divides by zero if the
-                        // stopwatch reads 0.
-                        Graph.point(Math.Sin( MathHelper.ToDegrees(angle)),992/(Math.Pow(deltaT,2)));
+                        // The X value is the sine of the angle shown, taken in radians. The Y
+                        // value is 992/t², so it divides by zero if the stopwatch reads 0.
+                        Graph.point(Math.Sin(Math.Abs(angle)),992/(Math.Pow(deltaT,2)));
                         if (delta >= 30)
                             Graph.Show();
                         Globals.t.stop();
