@@ -28,7 +28,7 @@ namespace XNAStuding
             yName = names[2];
             Text = names[0] + ": " + xName + " against " + yName;
             ClientSize = new Size(500, 400);
-            BackColor = System.Drawing.Color.White;
+            BackColor = Color.White;
             FormClosing += (sender, e) => { e.Cancel = true; Hide(); };
         }
 
