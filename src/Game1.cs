@@ -208,6 +208,8 @@ namespace XNAStuding
             graphics.PreferredBackBufferWidth = 800;
             graphics.ApplyChanges();
             IsMouseVisible = true;
+            if (spriteBatch != null)
+                spriteBatch.Dispose();
             spriteBatch = new SpriteBatch(GraphicsDevice);
             Globals.spritePatch = spriteBatch;
             Globals.Background = (Texture2D)Content.Load<Texture2D>("Back");
@@ -460,7 +462,7 @@ namespace XNAStuding
 
                         physical.v.Y += 26;
                         // The length is the texture height minus the pivot's Y. For example, with
-                        // a height of 99 and v.Y of 44, r is 55.
+                        // the placed pendulum's height of 301 and v.Y of 44, r is 257.
                         float r=((physical.posTex.Height - physical.v.Y));
                         // The time is divided by 10 before it is multiplied by r. The point
                         // plotted is (r², r·t).
@@ -483,7 +485,7 @@ namespace XNAStuding
             {
                 stepString = Globals.Steps[Globals.step];
 
-                if (mouse.Intersects(setpos))
+                if (Globals.step > 0 && mouse.Intersects(setpos))
                 {
 
                     if (mouseState.LeftButton == ButtonState.Pressed)
@@ -706,7 +708,7 @@ namespace XNAStuding
         public override void Initialize()
         {
             base.Initialize();
-            
+            // Draw below shows the head, so the game's own pass must not draw it again.
              ext.Visible = false;
             Globals.game.Components.Add(ext);
         }
@@ -756,7 +758,6 @@ namespace XNAStuding
                     Globals.step = 1;
                 movable = false;
                 ext.Enabled = true;
-                ext.Visible = true;
             }
 
             base.Update(gameTime);

@@ -33,6 +33,7 @@ namespace XNAStuding
         public override void Initialize()
         {
             base.Initialize();
+            // Draw below shows the head, so the game's own pass must not draw it again.
             inclinehead.Visible = false;
             Globals.game.Components.Add(inclinehead);
         }
@@ -71,7 +72,6 @@ namespace XNAStuding
                     Globals.step = 1;
                 movable = false;
                 inclinehead.Enabled = true;
-                inclinehead.Visible = true;
             }
             base.Update(gameTime);
         }

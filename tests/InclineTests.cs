@@ -1,5 +1,7 @@
 using System;
 using System.Drawing;
+using System.Reflection;
+using System.Threading;
 using Xunit;
 
 namespace XNAStuding.Tests
@@ -16,7 +18,19 @@ namespace XNAStuding.Tests
                 lab.Drag(700, 260, 300, 300);
                 lab.WaitFor(() => Globals.step == 1);
                 var head = (drawRot)lab.Field("inclineHead");
-                Assert.True(head.Visible);
+                // On a sheet with the incline red and the block blue, the block shows once, under the incline.
+                var sheet = new Bitmap(1100, 730);
+                using (Graphics g = Graphics.FromImage(sheet))
+                {
+                    g.FillRectangle(Brushes.Red, 8, 639, 484, 88);
+                    g.FillRectangle(Brushes.Blue, 533, 671, 496, 55);
+                }
+                Globals.Background = (Microsoft.Xna.Framework.Graphics.Texture2D)Activator.CreateInstance(
+                    typeof(Microsoft.Xna.Framework.Graphics.Texture2D), BindingFlags.NonPublic | BindingFlags.Instance,
+                    null, new object[] { sheet }, null);
+                Thread.Sleep(300);
+                Assert.Equal(Color.Blue.ToArgb(), lab.Pixel(500, 328).ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), lab.Pixel(300, 380).ToArgb());
 
                 lab.Click(440, 465);
                 lab.WaitFor(() => Globals.step == 2);

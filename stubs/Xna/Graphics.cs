@@ -46,7 +46,7 @@ namespace Microsoft.Xna.Framework.Graphics
         internal SpriteFont(Font font) { this.font = font; }
     }
 
-    public class SpriteBatch
+    public class SpriteBatch : System.IDisposable
     {
         private readonly GraphicsDevice device;
         private System.Drawing.Graphics g;
@@ -56,6 +56,9 @@ namespace Microsoft.Xna.Framework.Graphics
         public void Begin() { g = System.Drawing.Graphics.FromImage(device.buffer); }
 
         public void End() { g.Dispose(); }
+
+        // Holds no device buffers here: each Begin's Graphics is released at End.
+        public void Dispose() { }
 
         public void Draw(Texture2D texture, Vector2 position, Color color)
         {
