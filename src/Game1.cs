@@ -708,6 +708,7 @@ namespace XNAStuding
         public override void Initialize()
         {
             base.Initialize();
+            
             // Draw below shows the head, so the game's own pass must not draw it again.
              ext.Visible = false;
             Globals.game.Components.Add(ext);

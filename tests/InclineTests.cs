@@ -18,7 +18,7 @@ namespace XNAStuding.Tests
                 lab.Drag(700, 260, 300, 300);
                 lab.WaitFor(() => Globals.step == 1);
                 var head = (drawRot)lab.Field("inclineHead");
-                // On a sheet with the incline red and the block blue, the block shows once, under the incline.
+                // On a sheet with the incline red and the block blue, the incline is drawn over the block.
                 var sheet = new Bitmap(1100, 730);
                 using (Graphics g = Graphics.FromImage(sheet))
                 {
