@@ -694,12 +694,12 @@ namespace XNAStuding
 
 
 
-        public dragStand(Game game, draw d, Rectangle posD, Rectangle posTex, draw ext, draw ball)
+        public dragStand(Game game, draw org, Rectangle posD, Rectangle posTex, draw ext, draw ball)
             : base(game)
         {
             this.ball = ball;
             this.ext = ext;
-            org = d;
+            this.org = org;
             this.posD = posD;
             movable = true;
             this.posTex = posTex;

@@ -5,9 +5,9 @@ namespace XNAStuding
         static void Main(string[] args)
         {
             // Run blocks until the window closes; disposal follows, even after exceptions.
-            using (Game1 d = new Game1())
+            using (Game1 game = new Game1())
             {
-                d.Run();
+                game.Run();
             }
         }
     }

@@ -29,12 +29,12 @@ namespace XNAStuding.Tests
             thread = new Thread(() =>
             {
                 Application.ThreadException += (sender, e) => failure = e.Exception;
-                using (Game1 d = new Game1())
+                using (Game1 created = new Game1())
                 {
-                    game = d;
-                    form = (Form)Control.FromHandle(d.Window.Handle);
+                    game = created;
+                    form = (Form)Control.FromHandle(created.Window.Handle);
                     ready.Set();
-                    d.Run();
+                    created.Run();
                 }
             });
             thread.Start();
