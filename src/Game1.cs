@@ -104,11 +104,9 @@ namespace XNAStuding
         {
            // The ball's bottom edge moves down 1 pixel each frame. It stops once the bottom
            // reaches y = 500, which then moves the experiment to the Change step (step 3).
-           int temp= ball.posD.Y+ball.posD.Height;
-            if (temp<500)
+            if (ball.posD.Y + ball.posD.Height < 500)
             {
                 Globals.t.increase();
-                temp++;
                 ball.posD.Y+=1;
 
                 dragBall.Enabled = false;
@@ -212,7 +210,7 @@ namespace XNAStuding
                 spriteBatch.Dispose();
             spriteBatch = new SpriteBatch(GraphicsDevice);
             Globals.spritePatch = spriteBatch;
-            Globals.Background = (Texture2D)Content.Load<Texture2D>("Back");
+            Globals.Background = Content.Load<Texture2D>("Back");
             Globals.font = Content.Load<SpriteFont>("Font");
             Globals.EXPfont = Content.Load<SpriteFont>("Exp");
             start = Content.Load<Texture2D>("start");
@@ -463,7 +461,7 @@ namespace XNAStuding
                         physical.v.Y += 26;
                         // The length is the texture height minus the pivot's Y. For example, with
                         // the placed pendulum's height of 301 and v.Y of 44, r is 257.
-                        float r=((physical.posTex.Height - physical.v.Y));
+                        float r=physical.posTex.Height - physical.v.Y;
                         // The time is divided by 10 before it is multiplied by r. The point
                         // plotted is (r², r·t).
                         int deltaT = (Globals.t.msec + Globals.t.sec * 1000 + Globals.t.min*60000)/10;
@@ -540,7 +538,7 @@ namespace XNAStuding
 
         protected override void Draw(GameTime gameTime)
         {
-            Color backColor = new Color((byte)214, (byte)226, (byte)237);
+            Color backColor = new Color(214, 226, 237);
             GraphicsDevice.Clear(backColor);
 
             spriteBatch.Begin();
