@@ -26,8 +26,8 @@ namespace XNAStuding
         public static Texture2D AboutUs;
         Rectangle setpos = new Rectangle(400, 450, 80, 30);
         Rectangle resetpos = new Rectangle(500, 450, 80, 30);
-        bool mouseover = false;
-        bool mouseover2 = false;
+        bool running = false;
+        bool changePressed = false;
         String time = "";
         private String stepString;
         private Graph Graph;
@@ -110,20 +110,20 @@ namespace XNAStuding
                 ball.posD.Y+=1;
 
                 dragBall.Enabled = false;
-                mouseover = true;
+                running = true;
             }
             else 
             {
                 Globals.step = 3;
                 Globals.t.go= false;
-                mouseover = false;
+                running = false;
 
 
             }
         }
 
         int count = 0;
-        bool right = true;
+        bool placing = true;
         public void Exp2Logic()
         {  
             if (counter <= 19)
@@ -151,7 +151,7 @@ namespace XNAStuding
 
                 Globals.step = 3;
                 Globals.t.go = false;
-                mouseover = false;
+                running = false;
             }
 
         }
@@ -170,7 +170,7 @@ namespace XNAStuding
             }
             else
             {
-                mouseover = false;
+                running = false;
                 // The incline experiment uses step 2 as its Change step, where the other two use
                 // step 3. Update and Draw both check for step 2 here.
                 Globals.step = 2;
@@ -344,11 +344,11 @@ namespace XNAStuding
                     if (mouseState.LeftButton == ButtonState.Pressed)
                     {
 
-                        mouseover = true;
+                        running = true;
                     }
                 }
 
-                if (mouseover)
+                if (running)
                 {
                     Exp1Logic();
                     Globals.t.go = true;
@@ -358,12 +358,12 @@ namespace XNAStuding
                 {
                     if (resetpos.Intersects(mouse) && mouseState.LeftButton == ButtonState.Pressed)
                     {
-                        mouseover2 = true;
+                        changePressed = true;
                     }
 
-                    if (mouseover2)
+                    if (changePressed)
                     {
-                        mouseover2 = false;
+                        changePressed = false;
 
                         // The stand head moves down 21 pixels per Change only while its top is
                         // above 400. After that only the ball position is rebuilt from the head's
@@ -411,9 +411,9 @@ namespace XNAStuding
 
                 // The step is worked out again each frame from where the stand and pendulum are.
                 // Step 0 means nothing is placed, 1 means only the stand is placed, and 2 means
-                // both are placed. Once Start runs, right is set to false and the step is no
+                // both are placed. Once Start runs, placing is set to false and the step is no
                 // longer worked out this way.
-                if (right)
+                if (placing)
                 {
 
                     if (stand.posD.X == 217 && stand.posD.Y == 100)
@@ -434,24 +434,24 @@ namespace XNAStuding
                     if (mouseState.LeftButton == ButtonState.Pressed)
                     {
 
-                        mouseover = true;
+                        running = true;
                     }
                 }
-                if (mouseover)
+                if (running)
                 {
                     Globals.t.go = true;
                     Exp2Logic();
-                    right = false;
+                    placing = false;
                 }
 
                 if (resetpos.Intersects(mouse) && mouseState.LeftButton == ButtonState.Pressed && Globals.step == 3)
                 {
-                    mouseover2 = true;
+                    changePressed = true;
                 }
 
-                if (mouseover2)
+                if (changePressed)
                 {    physical.rot = 0;
-                    mouseover2 = false;
+                    changePressed = false;
                     // v.Y starts at 18 and rises by 26 per Change: 44, 70, 96, then 122. Once it
                     // reaches 100 or more, further presses show the graph instead of adding
                     // points.
@@ -489,11 +489,11 @@ namespace XNAStuding
                     if (mouseState.LeftButton == ButtonState.Pressed)
                     {
 
-                        mouseover = true;
+                        running = true;
                     }
                 }
 
-                if (mouseover)
+                if (running)
                 {
                     Exp3Logic();
                     Globals.t.go = true;
@@ -503,13 +503,13 @@ namespace XNAStuding
                 {
                     if (resetpos.Intersects(mouse) && mouseState.LeftButton == ButtonState.Pressed)
                     {    count++;
-                        mouseover2 = true;
+                        changePressed = true;
                     }
 
-                    if (mouseover2)
+                    if (changePressed)
                     {
 
-                        mouseover2 = false;
+                        changePressed = false;
                         // Each Change tilts the incline another 0.05 radians and puts the block
                         // back at its start position of 533.
                         inclineHead.rot +=-0.05f;
