@@ -16,9 +16,9 @@ namespace XNAStuding
         public Vector2 v;
 
 
-        public drawRot(Game game, Rectangle posTex, Rectangle posD,float rot,Vector2 vert)
+        public drawRot(Game game, Rectangle posTex, Rectangle posD,float rot,Vector2 origin)
             : base(game)
-        {   v = vert;
+        {   v = origin;
             this.posTex = posTex;
             this.posD = posD;
             this.rot = rot;
